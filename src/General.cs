@@ -254,12 +254,12 @@ public class General : MonoBehaviour {
 				Minutes = 0;
 				Seconds = 0;
 			}
-			// A Counter of -1 means no bottle has been hit yet. Otherwise Counter + 1 is the
-			// number of hits.
+			// LevelsScript starts Counter at 0 and each hit adds 1, so Counter is the number of
+			// hits; a Counter of -1 also shows none.
 			if (vp_DamageHandler.Counter == -1) {
 				BottlesCountText.text = string.Format("{0:0}/{1:0}",0,LevelsScript.Counter);
 			} else {
-				BottlesCountText.text = string.Format ("{0:0}/{1:0}", vp_DamageHandler.Counter + 1, LevelsScript.Counter);
+				BottlesCountText.text = string.Format ("{0:0}/{1:0}", vp_DamageHandler.Counter, LevelsScript.Counter);
 			}
 			GameTimerText.text = string.Format("{00:00} : {1:00}",Minutes,Seconds);
 		}
