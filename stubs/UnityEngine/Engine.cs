@@ -105,7 +105,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			return objects.ToArray().SelectMany(o => o.components.ToArray()).OfType<MonoBehaviour>().Where(b => b.enabled && b.gameObject.activeInHierarchy);
+			return Find<MonoBehaviour>().Where(b => b.enabled && b.gameObject.activeInHierarchy);
 		}
 
 		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine)
