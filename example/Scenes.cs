@@ -29,6 +29,7 @@ static class Scenes
 	{
 		MainCamera();
 		var home = Fill(new GameObject("HomeScript").AddComponent<HomeScript>());
+		home.errorText.enabled = false;
 		var guns = new[] { home.Gun1, home.Gun2, home.Gun3, home.GuageAutomatichShotgun, home.Model870ShotGun, home.Model37ShotGun };
 		foreach (var gun in guns) {
 			gun.AddComponent<GunRotation>();

@@ -28,10 +28,10 @@ public class HomeScript : MonoBehaviour
 
 	public UILabel errorText;
 	/// <summary>
-	/// Seconds left before errorText is hidden again. It is reset to 2 each time the text is
-	/// hidden.
+	/// Seconds left before errorText is hidden again. It starts at 2 and is reset to 2 each time
+	/// the text is hidden.
 	/// </summary>
-	float errortimer;
+	float errortimer = 2f;
 	public GameObject Gun1;
 	public GameObject Gun2;
 	public GameObject Gun3;
@@ -363,7 +363,7 @@ public class HomeScript : MonoBehaviour
 			Model870ShotGun.SetActive (false);
 			previousButton.enabled = true;
 			nextButton.enabled = true;
-			GunName.text = "12 Guage ShotGun ";
+			GunName.text = "Model 37 ShotGun ";
 
 			if (PlayerPrefs.GetInt ("GUN5") == 1) {
 				unlockGunText.text = "Select";
@@ -383,7 +383,7 @@ public class HomeScript : MonoBehaviour
 			Model870ShotGun.SetActive (true);
 			nextButton.enabled = false;
 			previousButton.enabled = true;
-			GunName.text = "Model 37 ShotGun ";
+			GunName.text = "Model 870 ShotGun ";
 			if (PlayerPrefs.GetInt ("GUN6") == 1) {
 				unlockGunText.text = "Select";
 				GunCost.text = "";

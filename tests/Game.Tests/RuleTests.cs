@@ -32,7 +32,7 @@ public class RuleTests
 		Assert.Contains("errorText UILabel off", screens[3]);
 		Assert.Equal(400, PlayerPrefs.GetInt("SCORE"));
 		Assert.Equal(0, PlayerPrefs.GetInt("GUN2"));
-		Assert.Contains("GunName: Model 37 ShotGun", screens[4]);
+		Assert.Contains("GunName: Model 870 ShotGun", screens[4]);
 		Assert.Contains("GunCost: Cost: 1800 Score", screens[4]);
 		Assert.Contains("nextButton UISprite off", screens[4]);
 		Assert.NotNull(Play.Line(screens[4], "Model870ShotGun"));
