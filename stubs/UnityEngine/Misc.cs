@@ -97,12 +97,9 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level;
-
 		public static void SetQualityLevel(int index)
 		{
-			level = index;
-			Console.WriteLine("quality level: " + level);
+			Console.WriteLine("quality level: " + index);
 		}
 	}
 }
