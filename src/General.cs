@@ -261,7 +261,7 @@ public class General : MonoBehaviour {
 			} else {
 				BottlesCountText.text = string.Format ("{0:0}/{1:0}", vp_DamageHandler.Counter, LevelsScript.Counter);
 			}
-			GameTimerText.text = string.Format("{00:00} : {1:00}",Minutes,Seconds);
+			GameTimerText.text = string.Format("{0:00} : {1:00}",Minutes,Seconds);
 		}
 
 
